@@ -1,0 +1,13 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+
+public class MaınMenu : MonoBehaviour
+{
+    public void StartGame()
+    {
+        // The scene name must match the gameplay scene in build settings.
+        SceneManager.LoadScene("gamePlay");
+    }
+   
+    }
