@@ -11,7 +11,7 @@ public static class Game
 
     public static void Main()
     {
-        SceneManager.scenes["menu"] = () => new GameObject().AddComponent<MaınMenu>();
+        SceneManager.scenes["menu"] = () => new GameObject().AddComponent<MainMenu>();
         SceneManager.scenes["gamePlay"] = BuildGamePlay;
         SceneManager.LoadScene("menu");
         for (var line = ""; line != null && !Application.quitting; line = Console.ReadLine())

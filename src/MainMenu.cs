@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 
-public class MaınMenu : MonoBehaviour
+public class MainMenu : MonoBehaviour
 {
     public void StartGame()
     {
